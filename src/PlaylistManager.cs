@@ -1,0 +1,6 @@
+namespace alrador.veeXChange
+{
+	public class PlaylistManager
+	{
+	}
+}
