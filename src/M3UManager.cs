@@ -91,9 +91,9 @@ namespace alrador.veeXChange
 				list.addEntry(pe.path, pe.title, pe.length);
 			count = this.list.getEntries().Count;
 			// The title is the parent folder name: "C:\Music\Rock\list.m3u" gives "Rock". A path
-			// with no backslash throws here.
-			title = path.Substring(0,path.LastIndexOf("\\"));
-			title = title.Substring(title.LastIndexOf("\\")+1);
+			// with no directory separator throws here.
+			title = path.Substring(0,path.LastIndexOf(Path.DirectorySeparatorChar));
+			title = title.Substring(title.LastIndexOf(Path.DirectorySeparatorChar)+1);
 			return list;
 		}
 			

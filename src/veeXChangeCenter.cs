@@ -509,7 +509,7 @@ namespace alrador.veeXChange
 			string dirName;
 			for (int i = 0; i < subDirs.Length; i++) 
 			{
-				dirName = subDirs[i].Substring(subDirs[i].LastIndexOf("\\") + 1);
+				dirName = subDirs[i].Substring(subDirs[i].LastIndexOf(Path.DirectorySeparatorChar) + 1);
 				n = new TreeNode(dirName);
 				n.Checked = true;
 				parent.Nodes.Add(n);
@@ -527,7 +527,7 @@ namespace alrador.veeXChange
 				files = System.IO.Directory.GetFiles(folder, filters[j]);
 				for (int i = 0; i < files.Length; i++) 
 				{
-					n = new TreeNode(files[i].Substring(files[i].LastIndexOf("\\") + 1));
+					n = new TreeNode(files[i].Substring(files[i].LastIndexOf(Path.DirectorySeparatorChar) + 1));
 					n.Checked = true;
 					parent.Nodes.Add(n);
 					filesFound++;

@@ -1,0 +1,74 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace alrador.veeXChange.Tests
+{
+	public class SingleFileTests
+	{
+		static void SelectOutput(veeXChangeCenter f, string type)
+		{
+			ComboBox output = Forms.Get<ComboBox>(f, "cmbOutput");
+			output.SelectedItem = output.Items.Cast<PlaylistWriter>().First(w => w.getType() == type);
+		}
+
+		static PlaylistEntry ReadThroughForm(veeXChangeCenter f, string path)
+		{
+			Forms.Get<TextBox>(f, "eFile").Text = path;
+			Assert.True((bool)Forms.Call(f, "readFile", path));
+			return Forms.Get<PlaylistEntries>(f, "loadedEntries").getEntry(0);
+		}
+
+		[Fact]
+		public void OpensAndConvertsEachFormat()
+		{
+			string dir = Forms.TempDir();
+			string m3u = Path.Combine(dir, "mix.m3u"), b4s = Path.Combine(dir, "rock.b4s");
+			File.WriteAllText(m3u, "#EXTM3U\n#EXTINF:215,A, B\n/music/a.mp3\n");
+			File.Copy("data/valid.b4s", b4s);
+			using (veeXChangeCenter f = new veeXChangeCenter())
+			{
+				PlaylistEntry e = ReadThroughForm(f, m3u);
+				Assert.Equal("/music/a.mp3", e.path);
+				Assert.Equal("A, B", e.title);
+				Assert.Equal(215000, e.length);
+				SelectOutput(f, "B4S");
+				Forms.Call(f, "prepareToSaveFile");
+				PlaylistEntry saved = new B4SManager().loadEntriesFrom(Path.Combine(dir, "mix.b4s")).getEntry(0);
+				Assert.Equal(new[] { e.path, e.title, "215000" }, new[] { saved.path, saved.title, saved.length.ToString() });
+
+				Assert.Equal("One", ReadThroughForm(f, b4s).title);
+				SelectOutput(f, "M3U");
+				Forms.Call(f, "prepareToSaveFile");
+				Assert.Equal(new[] { "#EXTM3U", "#EXTINF:215,One", @"C:\Music\one.mp3", "#EXTINF:61,Two, Too", @"C:\Music\two.mp3" },
+					File.ReadAllLines(Path.Combine(dir, "rock.m3u")));
+			}
+		}
+
+		[Fact]
+		public void RefusesM3UWithoutHeader()
+		{
+			string m3u = Path.Combine(Forms.TempDir(), "plain.m3u");
+			File.WriteAllText(m3u, "/music/a.mp3\n");
+			Assert.Null(new M3UManager().loadEntriesFrom(m3u));
+			using (veeXChangeCenter f = new veeXChangeCenter())
+				Assert.False((bool)Forms.Call(f, "readFile", m3u));
+		}
+
+		[Fact]
+		public void WritersKeepAnExistingTargetWithoutOverwrite()
+		{
+			PlaylistEntries entries = new PlaylistEntries();
+			entries.addEntry("/music/a.mp3", "A", 1000);
+			foreach (PlaylistWriter w in new PlaylistWriter[] { new B4SManager(), new M3UManager() })
+			{
+				string target = Path.Combine(Forms.TempDir(), "kept." + w.getExtension());
+				File.WriteAllText(target, "old");
+				w.setEntries(entries);
+				Assert.False(w.saveEntriesTo(target, false));
+				Assert.Equal("old", File.ReadAllText(target));
+			}
+		}
+	}
+}
