@@ -577,8 +577,8 @@ namespace alrador.veeXChange
 		}
 
 		/// <summary>
-		/// Only leaves are counted, because addDirectory removes empty folders and every remaining
-		/// leaf is a file. The count is the progress bar maximum.
+		/// Only checked leaves are counted, because addDirectory removes empty folders and every
+		/// remaining leaf is a file. The count is the progress bar maximum.
 		/// </summary>
 		private void getItemsTotal(TreeNode node) 
 		{
@@ -589,7 +589,7 @@ namespace alrador.veeXChange
 					this.getItemsTotal(n);
 				}
 			} 
-			else 
+			else if (node.Checked)
 			{
 				itemsTotal++;
 			}
@@ -601,7 +601,7 @@ namespace alrador.veeXChange
 			bool convert;
 			foreach (TreeNode n in node.Nodes) 
 			{
-				if (n.Nodes.Count == 0) 
+				if (n.Nodes.Count == 0 && n.Checked) 
 				{
 					path = n.FullPath;
 					// The target name keeps everything up to the last dot and swaps only the
@@ -2013,7 +2013,7 @@ namespace alrador.veeXChange
 		{
 			if (tvToConvert.SelectedNode != null) 
 			{
-				this.tvToConvert.Nodes.Remove(this.tvToConvert.SelectedNode);
+				this.tvToConvert.SelectedNode.Remove();
 				this.cmdStartBatch.Enabled = this.lbFilter.CheckedIndices.Count > 0 && this.thereIsCheckedNode(tvToConvert);
 			}
 		}

@@ -27,6 +27,12 @@ namespace alrador.veeXChange.Tests
 			throw new MissingMethodException(method);
 		}
 
+		public static void SelectOutput(veeXChangeCenter f, string type)
+		{
+			ComboBox output = Get<ComboBox>(f, "cmbOutput");
+			output.SelectedItem = output.Items.Cast<PlaylistWriter>().First(w => w.getType() == type);
+		}
+
 		public static string TempDir()
 		{
 			string d = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));

@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -7,12 +6,6 @@ namespace alrador.veeXChange.Tests
 {
 	public class SingleFileTests
 	{
-		static void SelectOutput(veeXChangeCenter f, string type)
-		{
-			ComboBox output = Forms.Get<ComboBox>(f, "cmbOutput");
-			output.SelectedItem = output.Items.Cast<PlaylistWriter>().First(w => w.getType() == type);
-		}
-
 		static PlaylistEntry ReadThroughForm(veeXChangeCenter f, string path)
 		{
 			Forms.Get<TextBox>(f, "eFile").Text = path;
@@ -33,13 +26,13 @@ namespace alrador.veeXChange.Tests
 				Assert.Equal("/music/a.mp3", e.path);
 				Assert.Equal("A, B", e.title);
 				Assert.Equal(215000, e.length);
-				SelectOutput(f, "B4S");
+				Forms.SelectOutput(f, "B4S");
 				Forms.Call(f, "prepareToSaveFile");
 				PlaylistEntry saved = new B4SManager().loadEntriesFrom(Path.Combine(dir, "mix.b4s")).getEntry(0);
 				Assert.Equal(new[] { e.path, e.title, "215000" }, new[] { saved.path, saved.title, saved.length.ToString() });
 
 				Assert.Equal("One", ReadThroughForm(f, b4s).title);
-				SelectOutput(f, "M3U");
+				Forms.SelectOutput(f, "M3U");
 				Forms.Call(f, "prepareToSaveFile");
 				Assert.Equal(new[] { "#EXTM3U", "#EXTINF:215,One", @"C:\Music\one.mp3", "#EXTINF:61,Two, Too", @"C:\Music\two.mp3" },
 					File.ReadAllLines(Path.Combine(dir, "rock.m3u")));
