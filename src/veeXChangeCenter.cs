@@ -941,6 +941,8 @@ namespace alrador.veeXChange
 			this.regRoot.SetValue("MRU", fbd.SelectedPath);
 			this.regRoot.SetValue("Go to Tray", this.goToTray?"Yes":"No");
 			this.regRoot.SetValue("Auto Minimize", this.autoMinimize?"Yes":"No");
+			// Mono's Application.Exit raises Closing again, which would call this method back.
+			this.Closing -= new System.ComponentModel.CancelEventHandler(this.veeXChangeCenter_Closing);
 			Application.Exit();
 			return true;
 		}
