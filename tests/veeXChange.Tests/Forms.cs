@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -55,6 +56,15 @@ namespace alrador.veeXChange.Tests
 				Assert.Contains(output.Items.Cast<object>(), w => w is B4SManager);
 				Assert.Contains(output.Items.Cast<object>(), w => w is M3UManager);
 			}
+		}
+
+		[Fact]
+		public void HelpFileShipsBesideTheProgram()
+		{
+			string chm = Encoding.ASCII.GetString(File.ReadAllBytes("veeXChange Help.chm"));
+			Assert.StartsWith("ITSF", chm);
+			Assert.Contains("/index.html", chm);
+			Assert.Contains("veeXChange Help", chm);
 		}
 	}
 }
