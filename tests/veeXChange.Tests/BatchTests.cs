@@ -42,6 +42,11 @@ namespace alrador.veeXChange.Tests
 				Application.DoEvents();
 				Thread.Sleep(20);
 			}
+			return Log();
+		}
+
+		string[] Log()
+		{
 			return Forms.Get<ListBox>(f, "eLog").Items.Cast<string>().ToArray();
 		}
 
@@ -82,7 +87,7 @@ namespace alrador.veeXChange.Tests
 		{
 			Forms.Call(f, "cmdStartBatch_Click", null, EventArgs.Empty);
 			Forms.Call(f, "onAbortProcess");
-			Assert.Equal("Process cancelled by user", Forms.Get<ListBox>(f, "eLog").Items.Cast<string>().Last());
+			Assert.Equal("Process cancelled by user", Log().Last());
 			Assert.True(Forms.Get<Button>(f, "cmdOK").Enabled);
 			Assert.False(Forms.Get<Button>(f, "cmdCancel").Enabled);
 		}

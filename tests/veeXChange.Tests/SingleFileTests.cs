@@ -29,7 +29,9 @@ namespace alrador.veeXChange.Tests
 				Forms.SelectOutput(f, "B4S");
 				Forms.Call(f, "prepareToSaveFile");
 				PlaylistEntry saved = new B4SManager().loadEntriesFrom(Path.Combine(dir, "mix.b4s")).getEntry(0);
-				Assert.Equal(new[] { e.path, e.title, "215000" }, new[] { saved.path, saved.title, saved.length.ToString() });
+				Assert.Equal(e.path, saved.path);
+				Assert.Equal(e.title, saved.title);
+				Assert.Equal(215000, saved.length);
 
 				Assert.Equal("One", ReadThroughForm(f, b4s).title);
 				Forms.SelectOutput(f, "M3U");
