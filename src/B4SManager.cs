@@ -113,6 +113,9 @@ namespace alrador.veeXChange
 			PlaylistEntry pe;
 			while ((pe=getNextEntry()) != null)
 				list.addEntry(pe.path, pe.title, pe.length);
+			//close the playlist file, so that it can be replaced
+			file.Close();
+			file = null;
 			return list;
 		}
 			

@@ -89,6 +89,9 @@ namespace alrador.veeXChange
 			PlaylistEntry pe;
 			while ((pe=getNextEntry()) != null)
 				list.addEntry(pe.path, pe.title, pe.length);
+			//close the playlist file, so that it can be replaced
+			file.Close();
+			file = null;
 			count = this.list.getEntries().Count;
 			// The title is the parent folder name: "C:\Music\Rock\list.m3u" gives "Rock". A path
 			// with no directory separator throws here.

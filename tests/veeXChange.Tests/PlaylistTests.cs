@@ -47,6 +47,25 @@ namespace alrador.veeXChange.Tests
 		}
 	}
 
+	public class ReaderTests
+	{
+		[Fact]
+		public void ReadersLetTheReadFileBeReplaced()
+		{
+			string dir = Forms.TempDir(), other = Path.Combine(dir, "other");
+			File.WriteAllText(other, "new");
+			File.WriteAllText(Path.Combine(dir, "a.m3u"), "#EXTM3U\n#EXTINF:215,A\n/music/a.mp3\n");
+			File.Copy("data/valid.b4s", Path.Combine(dir, "a.b4s"));
+			foreach (PlaylistReader r in new PlaylistReader[] { new B4SManager(), new M3UManager() })
+			{
+				string path = Path.Combine(dir, "a." + r.getExtension());
+				Assert.NotEmpty(r.loadEntriesFrom(path).getEntries());
+				File.Copy(other, path, true);
+				Assert.Equal("new", File.ReadAllText(path));
+			}
+		}
+	}
+
 	public class FileValidatorTests
 	{
 		[Fact]
