@@ -603,64 +603,81 @@ namespace alrador.veeXChange
 			{
 				if (n.Nodes.Count == 0 && n.Checked) 
 				{
-					path = n.FullPath;
-					// The target name keeps everything up to the last dot and swaps only the
-					// extension. For example, "C:\a.b\list.b4s" with an m3u writer becomes
-					// "C:\a.b\list.m3u". The Replace works only on the ".b4s" tail, so dots in
-					// folder names are untouched.
-					pathOut = path.Substring(0, path.LastIndexOf(".")) + path.Substring(path.LastIndexOf(".")).Replace(path.Substring(path.LastIndexOf(".")+1), output.getExtension());
-					convert = this.chkOverwrite.Checked;
-					if (convert)
+					// Each file is converted on the window's thread, the only one that may change its
+					// controls. A file still queued there when the run is cancelled is skipped.
+					MethodInvoker convertFile = delegate
 					{
-						if (System.IO.File.Exists(pathOut)) 
+						if (!this.batchConvertInProcess)
 						{
-							// we have to check if the file can be overwriten
-							convert = !((System.IO.File.GetAttributes(pathOut) & System.IO.FileAttributes.ReadOnly) == System.IO.FileAttributes.ReadOnly);
-						}				
-					}
-					else 
-					{
-						convert = !(System.IO.File.Exists(pathOut));
-					}
-					if (convert) 
-					{
-						if (this.readFile(path))
-						{
-							// The playlist is written to a sibling file with a trailing "~" first
-							// and only then copied over the real target. A failed or aborted write
-							// therefore never leaves a half-written target. Passing true for
-							// trailingAdded makes saveFile strip the "~" from its messages.
-							this.saveFile(pathOut + "~", true, true);
-							// currentPath and atomicOpRunning are read by onAbortProcess. If the
-							// run is aborted during the copy, they let it delete the leftover "~"
-							// file and log which target was not saved.
-							currentPath = pathOut;
-							atomicOpRunning = true;
-							try
-							{
-								System.IO.File.Copy(pathOut + "~", pathOut, true);
-							}
-							catch (Exception ex)
-							{
-								this.logEvent("ERROR: Error saving '" + pathOut + "' [Error message: " + ex.Message + "]", false);
-							}
-							atomicOpRunning = false;
-							// The temporary file is removed whether or not the copy succeeded, so
-							// no "~" files remain after a normal pass.
-							System.IO.File.Delete(pathOut + "~");
-							currentPath = "";
-							this.actuallyConverted++;
+							return;
 						}
-					}
-					else 
+						path = n.FullPath;
+						// The target name keeps everything up to the last dot and swaps only the
+						// extension. For example, "C:\a.b\list.b4s" with an m3u writer becomes
+						// "C:\a.b\list.m3u". The Replace works only on the ".b4s" tail, so dots in
+						// folder names are untouched.
+						pathOut = path.Substring(0, path.LastIndexOf(".")) + path.Substring(path.LastIndexOf(".")).Replace(path.Substring(path.LastIndexOf(".")+1), output.getExtension());
+						convert = this.chkOverwrite.Checked;
+						if (convert)
+						{
+							if (System.IO.File.Exists(pathOut)) 
+							{
+								// we have to check if the file can be overwriten
+								convert = !((System.IO.File.GetAttributes(pathOut) & System.IO.FileAttributes.ReadOnly) == System.IO.FileAttributes.ReadOnly);
+							}				
+						}
+						else 
+						{
+							convert = !(System.IO.File.Exists(pathOut));
+						}
+						if (convert) 
+						{
+							if (this.readFile(path))
+							{
+								// The playlist is written to a sibling file with a trailing "~" first
+								// and only then copied over the real target. A failed or aborted write
+								// therefore never leaves a half-written target. Passing true for
+								// trailingAdded makes saveFile strip the "~" from its messages.
+								this.saveFile(pathOut + "~", true, true);
+								// currentPath and atomicOpRunning are read by onAbortProcess. If the
+								// run is aborted during the copy, they let it delete the leftover "~"
+								// file and log which target was not saved.
+								currentPath = pathOut;
+								atomicOpRunning = true;
+								try
+								{
+									System.IO.File.Copy(pathOut + "~", pathOut, true);
+								}
+								catch (Exception ex)
+								{
+									this.logEvent("ERROR: Error saving '" + pathOut + "' [Error message: " + ex.Message + "]", false);
+								}
+								atomicOpRunning = false;
+								// The temporary file is removed whether or not the copy succeeded, so
+								// no "~" files remain after a normal pass.
+								System.IO.File.Delete(pathOut + "~");
+								currentPath = "";
+								this.actuallyConverted++;
+							}
+						}
+						else 
+						{
+							this.logEvent("WARNING: Since output file '" + pathOut + "' exists and cannot be overwritten, '" + path + "' has not been loaded and parsed. Conversion of this playlist has been ignored"
+								, false);
+						}
+						pbCompleted.Value = ++processed;
+						// For example, 3 processed of 8 gives 0.375, formatted with "p1" as "37.5 %"
+						// followed by the word "completed".
+						txtPercentCompleted.Text = ((float)processed / (float) itemsTotal).ToString("p1") + " completed";
+					};
+					if (this.InvokeRequired)
 					{
-						this.logEvent("WARNING: Since output file '" + pathOut + "' exists and cannot be overwritten, '" + path + "' has not been loaded and parsed. Conversion of this playlist has been ignored"
-							, false);
+						this.Invoke(convertFile);
 					}
-					pbCompleted.Value = ++processed;
-					// For example, 3 processed of 8 gives 0.375, formatted with "p1" as "37.5 %"
-					// followed by the word "completed".
-					txtPercentCompleted.Text = ((float)processed / (float) itemsTotal).ToString("p1") + " completed";
+					else
+					{
+						convertFile();
+					}
 				} 
 				else 
 				{
@@ -702,7 +719,7 @@ namespace alrador.veeXChange
 				this.WindowState = System.Windows.Forms.FormWindowState.Minimized;
 			}
 
-			// Counters are reset before the worker starts because convertNode increments them from
+			// Counters are reset before the worker starts because convertNode increments them for
 			// the worker thread.
 			processed = 0;
 			itemsTotal = 0;

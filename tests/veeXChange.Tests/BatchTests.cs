@@ -1,8 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -32,20 +30,15 @@ namespace alrador.veeXChange.Tests
 			Forms.SelectOutput(f, "M3U");
 		}
 
-		string[] RunToEnd()
+		internal static string[] RunToEnd(veeXChangeCenter f)
 		{
 			Forms.Call(f, "cmdStartBatch_Click", null, EventArgs.Empty);
 			Button ok = Forms.Get<Button>(f, "cmdOK");
-			Stopwatch watch = Stopwatch.StartNew();
-			while (!ok.Enabled && watch.Elapsed.TotalSeconds < 30)
-			{
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
-			return Log();
+			Forms.PumpUntil(() => ok.Enabled);
+			return Log(f);
 		}
 
-		string[] Log()
+		static string[] Log(veeXChangeCenter f)
 		{
 			return Forms.Get<ListBox>(f, "eLog").Items.Cast<string>().ToArray();
 		}
@@ -54,7 +47,7 @@ namespace alrador.veeXChange.Tests
 		public void ConvertsTheTreeAndLogs()
 		{
 			Assert.Equal(new[] { "a.m3u", "sub" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(t => t.Text));
-			string[] log = RunToEnd();
+			string[] log = RunToEnd(f);
 			Assert.Equal("Processing 3 files...", log.First());
 			Assert.Contains(log, l => l.StartsWith("WARNING: Since output file '") && l.Contains("a.m3u"));
 			Assert.Equal("Process finished, 2 of 3 files has been actually converted.", log.Last());
@@ -67,7 +60,7 @@ namespace alrador.veeXChange.Tests
 		public void SkipsAnUncheckedFile()
 		{
 			tree.Nodes[0].Nodes[1].Nodes[0].Checked = false;
-			string[] log = RunToEnd();
+			string[] log = RunToEnd(f);
 			Assert.Equal("Processing 2 files...", log.First());
 			Assert.Equal("Process finished, 1 of 2 files has been actually converted.", log.Last());
 			Assert.False(File.Exists(Path.Combine(root, "sub", "b.m3u")));
@@ -87,9 +80,31 @@ namespace alrador.veeXChange.Tests
 		{
 			Forms.Call(f, "cmdStartBatch_Click", null, EventArgs.Empty);
 			Forms.Call(f, "onAbortProcess");
-			Assert.Equal("Process cancelled by user", Log().Last());
+			Assert.Equal("Process cancelled by user", Log(f).Last());
 			Assert.True(Forms.Get<Button>(f, "cmdOK").Enabled);
 			Assert.False(Forms.Get<Button>(f, "cmdCancel").Enabled);
+		}
+	}
+
+	public class ShownBatchTests
+	{
+		[Fact]
+		public void ConvertsAFolderWithTheWindowShown()
+		{
+			string root = Forms.TempDir();
+			for (int i = 0; i < 300; i++)
+				File.Copy("data/valid.b4s", Path.Combine(root, i + ".b4s"));
+			using (veeXChangeCenter f = new veeXChangeCenter())
+			{
+				f.Show();
+				TreeNode n = new TreeNode(root);
+				n.Checked = true;
+				Forms.Get<TreeView>(f, "tvToConvert").Nodes.Add(n);
+				Forms.Call(f, "addDirectory", root, n);
+				Forms.SelectOutput(f, "M3U");
+				Assert.Equal("Process finished, 300 of 300 files has been actually converted.", BatchTests.RunToEnd(f).Last());
+				Assert.Equal(300, Directory.GetFiles(root, "*.m3u").Length);
+			}
 		}
 	}
 }

@@ -1,8 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -32,6 +34,17 @@ namespace alrador.veeXChange.Tests
 		{
 			ComboBox output = Get<ComboBox>(f, "cmbOutput");
 			output.SelectedItem = output.Items.Cast<PlaylistWriter>().First(w => w.getType() == type);
+		}
+
+		/// <summary>Runs the window's messages until done holds, for 30 seconds at the most.</summary>
+		public static void PumpUntil(Func<bool> done)
+		{
+			Stopwatch watch = Stopwatch.StartNew();
+			while (!done() && watch.Elapsed.TotalSeconds < 30)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
 		}
 
 		public static string TempDir()
