@@ -940,7 +940,6 @@ namespace alrador.veeXChange
 		{		
 			if (this.batchConvertInProcess) 
 			{
-				this.converterProcess.Suspend();
 				DialogResult r = this.processAwareMessage("A batch conversion is currently under execution.\nDo you want to abort that conversion process and exit veeXChange?\n\nNote: Clicking Yes exits the application without enabling you to view\nthe log of the executed parts of the process.", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 				if (r == DialogResult.Yes) 
 				{
@@ -948,7 +947,6 @@ namespace alrador.veeXChange
 				}
 				else 
 				{
-					this.converterProcess.Resume();
 					return false;
 				}
 			}
