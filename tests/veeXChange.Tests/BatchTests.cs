@@ -76,6 +76,18 @@ namespace alrador.veeXChange.Tests
 		}
 
 		[Fact]
+		public void ClearEmptiesTheLogOfARun()
+		{
+			RunToEnd(f);
+			Button save = Forms.Get<Button>(f, "cmdSaveLog");
+			Assert.True(save.Enabled);
+			Forms.Call(f, "cmdOK_Click", null, EventArgs.Empty);
+			Forms.Call(f, "cmdEmptyLog_Click", null, EventArgs.Empty);
+			Assert.Empty(Log(f));
+			Assert.False(save.Enabled);
+		}
+
+		[Fact]
 		public void CancelEndsTheRun()
 		{
 			Forms.Call(f, "cmdStartBatch_Click", null, EventArgs.Empty);
