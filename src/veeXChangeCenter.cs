@@ -719,8 +719,8 @@ namespace alrador.veeXChange
 				this.WindowState = System.Windows.Forms.FormWindowState.Minimized;
 			}
 
-			// Counters are reset before the worker starts because convertNode increments them for
-			// the worker thread.
+			// Counters are reset before the worker starts because convertNode increments them while
+			// the worker runs.
 			processed = 0;
 			itemsTotal = 0;
 			actuallyConverted = 0;
