@@ -25,9 +25,15 @@ namespace alrador.veeXChange
 			vr.ValidationType = ValidationType.Schema;
 			vr.ValidationEventHandler += new ValidationEventHandler(OnValidationEvent);
 			// Reading to the end raises every schema error through OnValidationEvent. Malformed
-			// XML throws from Read instead, and that is not caught here.
-			while (vr.Read()){}
-			vr.Close();
+			// XML throws from Read instead, and that is not caught here, though the file is closed.
+			try
+			{
+				while (vr.Read()){}
+			}
+			finally
+			{
+				vr.Close();
+			}
 			
 			if (isValid)
 				Console.WriteLine("Document is valid");

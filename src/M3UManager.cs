@@ -72,6 +72,8 @@ namespace alrador.veeXChange
 			}
 			catch
 			{
+				file.Close();
+				file = null;
 				return false;
 			}
 		}
@@ -87,11 +89,21 @@ namespace alrador.veeXChange
 				return null;
 			list = new PlaylistEntries();
 			PlaylistEntry pe;
-			while ((pe=getNextEntry()) != null)
-				list.addEntry(pe.path, pe.title, pe.length);
+			try
+			{
+				while ((pe=getNextEntry()) != null)
+					list.addEntry(pe.path, pe.title, pe.length);
+			}
+			catch
+			{
+				// An entry that cannot be read fails the load, as a wrong header does.
+				list = null;
+			}
 			//close the playlist file, so that it can be replaced
 			file.Close();
 			file = null;
+			if (list == null)
+				return null;
 			count = this.list.getEntries().Count;
 			// The title is the parent folder name: "C:\Music\Rock\list.m3u" gives "Rock". A path
 			// with no directory separator throws here.
@@ -102,13 +114,19 @@ namespace alrador.veeXChange
 			
 		public PlaylistEntry getNextEntry()
 		{
-			string player,title; long length;
-			string line = file.ReadLine();
+			string player,title,line; long length;
+			// Blank lines and comments other than #EXTINF are skipped.
+			do
+				line = file.ReadLine();
+			while (line != null && (line.Trim().Length == 0 || line.StartsWith("#") && !line.StartsWith("#EXTINF:")));
 			if (line == null)
 				return null;
+			// A location with no #EXTINF line before it has no title and an unknown length, as
+			// "#EXTINF:-1," gives.
+			if (!line.StartsWith("#"))
+				return new PlaylistEntry(line, "", -1000);
 			string[] entryinfo = line.Split(new char[] {':'}, 2);
-			// A line without ':' or with a non-numeric length throws, and loadEntriesFrom does not
-			// catch it.
+			// A non-numeric length throws, and loadEntriesFrom then returns null.
 			line = entryinfo[1];
 			// Seconds become milliseconds: "#EXTINF:215,A, B" gives 215000. The parts after the
 			// first comma are rejoined, so the title is "A, B".
@@ -120,9 +138,12 @@ namespace alrador.veeXChange
 				line += entryinfo[i]+",";
 			}
 			title = line.TrimEnd(',');
-			// The line after each #EXTINF is taken as the file location.
-			player = file.ReadLine();
-			return new PlaylistEntry(player, title, length);
+			// The next line after each #EXTINF that is not blank or another comment is taken as the
+			// file location. An #EXTINF at the end, with none, is no entry.
+			do
+				player = file.ReadLine();
+			while (player != null && (player.Trim().Length == 0 || player.StartsWith("#") && !player.StartsWith("#EXTINF:")));
+			return player == null ? null : new PlaylistEntry(player, title, length);
 		}
 			
 		public void setEntries(PlaylistEntries entries)
@@ -158,11 +179,11 @@ namespace alrador.veeXChange
 					line = "#EXTINF:"+(pe.length/1000)+","+pe.title;
 					output.WriteLine(line);
 					line = pe.path;
-					if (line.Split(':').Length > 2) 
+					if (line.Split(':').Length > 2 && line[line.LastIndexOf(":")-2] == ':') 
 					{
-						// For a location with two or more colons, only the part from the drive
-						// letter before the last colon is kept, e.g. "x:D:\a.mp3" becomes
-						// "D:\a.mp3".
+						// For a location with two or more colons and a drive letter before the
+						// last, only the part from that drive letter is kept, e.g. "x:D:\a.mp3"
+						// becomes "D:\a.mp3". A URL with a port, "http://host:8000/a", stays whole.
 						line = line.Substring(line.LastIndexOf(":")-1);
 					}
 					System.Console.WriteLine(line);
@@ -172,6 +193,8 @@ namespace alrador.veeXChange
 			}
 			catch
 			{
+				if (output != null)
+					saveAndCloseConsideredFile();
 				return false;
 			}
 		}

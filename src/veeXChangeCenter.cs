@@ -308,7 +308,7 @@ namespace alrador.veeXChange
 				}
 			}
 			// A null return means no registered reader handles the extension. readFile then
-			// reports failure without touching loadedEntries.
+			// reports failure and drops the entries loaded before, as a failed load does.
 			return null;
 		}
 
@@ -342,13 +342,14 @@ namespace alrador.veeXChange
 			input = determineInputParser(file);
 			if (input == null) 
 			{
+				this.loadedEntries = null;
 				return false;
 			}
 
 			sbProcessFeedback.Icon = icoLoading;
 			sbMsg.Text = "Loading " + file;
 			this.loadedEntries = input.loadEntriesFrom(file);
-			sbMsg.Text = file + " loaded successfully";
+			sbMsg.Text = file + (this.loadedEntries != null ? " loaded successfully" : " cannot be loaded");
 			sbProcessFeedback.Icon = icoReady;
 			return (this.loadedEntries != null);
 		}
@@ -503,7 +504,16 @@ namespace alrador.veeXChange
 		private int addDirectory(string folder, TreeNode parent) 
 		{
 			int filesFound = 0;
-			string[] subDirs = System.IO.Directory.GetDirectories(folder);
+			string[] subDirs;
+			try
+			{
+				subDirs = System.IO.Directory.GetDirectories(folder);
+			}
+			catch (UnauthorizedAccessException)
+			{
+				// A folder that may not be read holds no files to convert.
+				return 0;
+			}
 			TreeNode n;
 			int subResults;
 			string dirName;
@@ -647,6 +657,7 @@ namespace alrador.veeXChange
 								try
 								{
 									System.IO.File.Copy(pathOut + "~", pathOut, true);
+									this.actuallyConverted++;
 								}
 								catch (Exception ex)
 								{
@@ -657,7 +668,6 @@ namespace alrador.veeXChange
 								// no "~" files remain after a normal pass.
 								System.IO.File.Delete(pathOut + "~");
 								currentPath = "";
-								this.actuallyConverted++;
 							}
 						}
 						else 

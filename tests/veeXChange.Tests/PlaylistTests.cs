@@ -39,11 +39,42 @@ namespace alrador.veeXChange.Tests
 		}
 
 		[Fact]
+		public void SavesTheLabelTheEntryCountAndEveryCharacter()
+		{
+			string dir = Forms.TempDir(), source = Path.Combine(dir, "source.b4s"), copy = Path.Combine(dir, "copy.b4s");
+			File.WriteAllText(source, File.ReadAllText("data/valid.b4s").Replace("label=\"Rock\"", "label=\"Rock &amp; Roll\""));
+			B4SManager b4s = new B4SManager();
+			b4s.loadEntriesFrom(source);
+			b4s.appendEntry(new PlaylistEntry("/music/caf\u00e9.mp3", "\u20ac", 1000));
+			Assert.True(b4s.saveEntriesTo(copy));
+			B4SManager back = new B4SManager();
+			PlaylistEntry added = back.loadEntriesFrom(copy).getEntry(2);
+			Assert.Equal("Rock & Roll", Forms.Get<string>(back, "title"));
+			Assert.Equal(3, Forms.Get<int>(back, "count"));
+			Assert.Equal("/music/caf\u00e9.mp3", added.path);
+			Assert.Equal("\u20ac", added.title);
+		}
+
+		[Fact]
 		public void WrongRootIsNotConsidered()
 		{
 			string wrong = Path.Combine(Forms.TempDir(), "wrong.b4s");
 			File.WriteAllText(wrong, File.ReadAllText("data/valid.b4s").Replace("WinampXML", "Other"));
 			Assert.False(new B4SManager().consider(wrong));
+		}
+	}
+
+	public class M3UManagerTests
+	{
+		[Fact]
+		public void ReadsPastBlankLinesCommentsAndPlainLocations()
+		{
+			string dir = Forms.TempDir(), m3u = Path.Combine(dir, "mix.m3u"), copy = Path.Combine(dir, "copy.m3u");
+			File.WriteAllText(m3u, "#EXTM3U\n\n#EXTINF:215,A\n# a comment\nhttp://radio.example:8000/a\n/music/b.mp3\n");
+			M3UManager m = new M3UManager();
+			Assert.Equal(2, m.loadEntriesFrom(m3u).getEntries().Count);
+			Assert.True(m.saveEntriesTo(copy));
+			Assert.Equal(new[] { "#EXTM3U", "#EXTINF:215,A", "http://radio.example:8000/a", "#EXTINF:-1,", "/music/b.mp3" }, File.ReadAllLines(copy));
 		}
 	}
 
@@ -60,6 +91,9 @@ namespace alrador.veeXChange.Tests
 			{
 				string path = Path.Combine(dir, "a." + r.getExtension());
 				Assert.NotEmpty(r.loadEntriesFrom(path).getEntries());
+				File.Copy(other, path, true);
+				Assert.Equal("new", File.ReadAllText(path));
+				Assert.False(r.consider(path));
 				File.Copy(other, path, true);
 				Assert.Equal("new", File.ReadAllText(path));
 			}

@@ -42,13 +42,24 @@ namespace alrador.veeXChange.Tests
 		}
 
 		[Fact]
-		public void RefusesM3UWithoutHeader()
+		public void RefusesPlaylistsItCannotRead()
 		{
-			string m3u = Path.Combine(Forms.TempDir(), "plain.m3u");
-			File.WriteAllText(m3u, "/music/a.mp3\n");
-			Assert.Null(new M3UManager().loadEntriesFrom(m3u));
+			string dir = Forms.TempDir();
+			string plain = Path.Combine(dir, "plain.m3u"), badLength = Path.Combine(dir, "bad.m3u"), mix = Path.Combine(dir, "mix.m3u");
+			File.WriteAllText(plain, "/music/a.mp3\n");
+			File.WriteAllText(badLength, "#EXTM3U\n#EXTINF:2.5,A\n/music/a.mp3\n");
+			File.WriteAllText(mix, "#EXTM3U\n#EXTINF:215,A\n/music/a.mp3\n");
+			Assert.Null(new M3UManager().loadEntriesFrom(plain));
+			Assert.Null(new M3UManager().loadEntriesFrom(badLength));
+			Assert.Null(new B4SManager().loadEntriesFrom("data/invalid.b4s"));
 			using (veeXChangeCenter f = new veeXChangeCenter())
-				Assert.False((bool)Forms.Call(f, "readFile", m3u));
+			{
+				Assert.False((bool)Forms.Call(f, "readFile", plain));
+				Assert.Equal(plain + " cannot be loaded", Forms.Get<StatusBarPanel>(f, "sbMsg").Text);
+				ReadThroughForm(f, mix);
+				Assert.False((bool)Forms.Call(f, "readFile", Path.Combine(dir, "notes.txt")));
+				Assert.Null(Forms.Get<PlaylistEntries>(f, "loadedEntries"));
+			}
 		}
 
 		[Fact]
