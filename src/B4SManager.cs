@@ -208,8 +208,7 @@ namespace alrador.veeXChange
 			}
 			catch
 			{
-				if (output != null)
-					saveAndCloseConsideredFile();
+				saveAndCloseConsideredFile();
 				return false;
 			}
 		}

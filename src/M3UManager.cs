@@ -193,8 +193,7 @@ namespace alrador.veeXChange
 			}
 			catch
 			{
-				if (output != null)
-					saveAndCloseConsideredFile();
+				saveAndCloseConsideredFile();
 				return false;
 			}
 		}
