@@ -114,7 +114,7 @@ namespace alrador.veeXChange
 			
 		public PlaylistEntry getNextEntry()
 		{
-			string player,title,line; long length;
+			string location,title,line; long length;
 			// Blank lines and comments other than #EXTINF are skipped.
 			do
 				line = file.ReadLine();
@@ -141,9 +141,9 @@ namespace alrador.veeXChange
 			// The next line after each #EXTINF that is not blank or another comment is taken as the
 			// file location. An #EXTINF at the end, with none, is no entry.
 			do
-				player = file.ReadLine();
-			while (player != null && (player.Trim().Length == 0 || player.StartsWith("#") && !player.StartsWith("#EXTINF:")));
-			return player == null ? null : new PlaylistEntry(player, title, length);
+				location = file.ReadLine();
+			while (location != null && (location.Trim().Length == 0 || location.StartsWith("#") && !location.StartsWith("#EXTINF:")));
+			return location == null ? null : new PlaylistEntry(location, title, length);
 		}
 			
 		public void setEntries(PlaylistEntries entries)
