@@ -34,9 +34,7 @@ namespace alrador.veeXChange
 
 		public string[] getExtensions()
 		{
-			String[] aux = new String[1];
-			aux[0] = "b4s";
-			return aux;
+			return new string[] {"b4s"};
 		}
 
 		public string getType()

@@ -29,9 +29,7 @@ namespace alrador.veeXChange
 
 		public string[] getExtensions()
 		{
-			String[] aux = new String[1];
-			aux[0] = "m3u";
-			return aux;
+			return new string[] {"m3u"};
 		}
 
 		public string getType()
