@@ -678,7 +678,7 @@ namespace alrador.veeXChange
 						pbCompleted.Value = ++processed;
 						// For example, 3 processed of 8 gives 0.375, formatted with "p1" as "37.5 %"
 						// followed by the word "completed".
-						txtPercentCompleted.Text = ((float)processed / (float) itemsTotal).ToString("p1") + " completed";
+						txtPercentCompleted.Text = ((float)processed / itemsTotal).ToString("p1") + " completed";
 					};
 					if (this.InvokeRequired)
 					{
