@@ -2138,7 +2138,8 @@ namespace alrador.veeXChange
 			this.onAbortProcess();
 			// onAbortProcess ends in onConversionOver, which clears batchConvertInProcess.
 			// onExitApp then exits without asking again.
-			this.onExitApp();		}
+			this.onExitApp();
+		}
 
 		private void tmAbort_Click(object sender, System.EventArgs e)
 		{
