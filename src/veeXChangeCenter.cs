@@ -312,7 +312,7 @@ namespace alrador.veeXChange
 			return null;
 		}
 
-		private string[] determineInputParsers() 
+		private string[] determineInputFilters() 
 		{
 			// Each entry is a reader's joined pattern string such as "*.b4s". addDirectory passes
 			// it directly as a search pattern.
@@ -530,7 +530,7 @@ namespace alrador.veeXChange
 				}
 				filesFound += subResults;
 			}
-			string[] filters = this.determineInputParsers();
+			string[] filters = this.determineInputFilters();
 			string[] files;
 			for (int j = 0; j < filters.Length; j++) 
 			{
